@@ -1,0 +1,74 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+
+namespace Selnevel.QuickMenu.Common.Control
+{
+    /// <summary>
+    /// SpecularImage.xaml の相互作用ロジック
+    /// </summary>
+    public partial class SpecularImage : UserControl
+    {
+        #region 依存プロパティ
+
+        /// <summary> [依存プロパティ] ベースとなるイメージ </summary>
+        public static readonly DependencyProperty BaseImageProperty = DependencyProperty.Register("BaseImage", typeof(Brush), typeof(SpecularImage), new UIPropertyMetadata(null));
+
+        /// <summary> ベースとなるイメージ </summary>
+        public Brush BaseImage
+        {
+            // BaseImage, SpecularDistance, ImageWidth and ImageHeight are dependency properties so
+            // that XAML can bind, style and animate them. The CLR wrappers must stay plain
+            // SetValue and GetValue calls, because WPF bypasses them when it sets values from
+            // markup.
+            set { this.SetValue(BaseImageProperty, value); }
+            get { return (Brush)this.GetValue(BaseImageProperty); }
+        }
+
+        /// <summary> [依存プロパティ] 光沢用の距離 </summary>
+        public static readonly DependencyProperty SpecularDistanceProperty = DependencyProperty.Register("SpecularDistance", typeof(double), typeof(SpecularImage), new UIPropertyMetadata(null));
+
+        /// <summary> 光沢用の距離 </summary>
+        public double SpecularDistance
+        {
+            set { this.SetValue(SpecularDistanceProperty, value); }
+            get { return (double)this.GetValue(SpecularDistanceProperty); }
+        }
+
+        /// <summary> [依存プロパティ] 画像の横幅 </summary>
+        public static readonly DependencyProperty ImageWidthProperty = DependencyProperty.Register("ImageWidth", typeof(double), typeof(SpecularImage), new UIPropertyMetadata(null));
+
+        /// <summary> 画像の横幅 </summary>
+        public double ImageWidth
+        {
+            set { this.SetValue(ImageWidthProperty, value); }
+            get { return (double)this.GetValue(ImageWidthProperty); }
+        }
+
+        /// <summary> [依存プロパティ] 画像の縦幅 </summary>
+        public static readonly DependencyProperty ImageHeightProperty = DependencyProperty.Register("ImageHeight", typeof(double), typeof(SpecularImage), new UIPropertyMetadata(null));
+
+        /// <summary> 画像の縦幅 </summary>
+        public double ImageHeight
+        {
+            set { this.SetValue(ImageHeightProperty, value); }
+            get { return (double)this.GetValue(ImageHeightProperty); }
+        }
+
+        #endregion
+
+        #region 生成
+
+        /// <summary>
+        /// The control is only a named Rectangle defined in XAML. Any visual built from these
+        /// properties has to be applied to MainImage after InitializeComponent has run.
+        /// </summary>
+        public SpecularImage()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+    }
+
+}

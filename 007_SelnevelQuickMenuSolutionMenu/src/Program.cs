@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System;
+using System.IO;
+
+using Selnevel.QuickMenu.Utility;
+
+namespace Selnevel.QuickMenu.SolutionMenu {
+    class Program {
+        static void Main(string[] args) {
+            string commandName = Environment.GetCommandLineArgs()[0];
+            // The raw command line is expected to begin with the quoted program path, so its
+            // length counts both quotes.
+            commandName = "\"" + commandName + "\"";
+            string startUpArgs = string.Empty;
+            // The remainder keeps the original quoting and leading space, unlike the split args.
+            if (0 < args.Length)
+                startUpArgs = Environment.CommandLine.Remove(0, commandName.Length);
+
+            Process process = new Process();
+            process.StartInfo.FileName = Path.Combine(Application.FolderPath, "CNQMMAIN.exe");
+            process.StartInfo.Arguments = startUpArgs;
+            process.Start();
+        }
+    }
+}
