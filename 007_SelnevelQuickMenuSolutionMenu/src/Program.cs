@@ -9,9 +9,10 @@ namespace Selnevel.QuickMenu.SolutionMenu {
     class Program {
         static void Main(string[] args) {
             string commandName = Environment.GetCommandLineArgs()[0];
-            // The raw command line is expected to begin with the quoted program path, so its
-            // length counts both quotes.
-            commandName = "\"" + commandName + "\"";
+            // The raw command line begins with the program path, quoted or not (Mono leaves the
+            // quotes out); when quoted, its length counts both quotes.
+            if (Environment.CommandLine.StartsWith("\""))
+                commandName = "\"" + commandName + "\"";
             string startUpArgs = string.Empty;
             // The remainder keeps the original quoting and leading space, unlike the split args.
             if (0 < args.Length)
