@@ -56,5 +56,15 @@ namespace Selnevel.QuickMenu.Xml
 		/// 縦方向
 		/// </summary>
 		Vertical	= 0X00000002,
+
+		/// <summary>
+		/// 左（スモールメニューの先頭カテゴリ）
+		/// </summary>
+		Left		= Horizontal,
+
+		/// <summary>
+		/// 右（スモールメニューのその他のカテゴリ）
+		/// </summary>
+		Right		= Vertical,
 	}
 }

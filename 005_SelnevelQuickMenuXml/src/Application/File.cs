@@ -49,7 +49,7 @@ namespace Selnevel.QuickMenu.Xml.Application
 		private Info GetInfo(XmlElement ParentElement)
 		{
 			Info application = new Info();
-			application.Revision = new Selnevel.QuickMenu.Utility.Version(ParentElement.SelectSingleNode("revision").InnerText);
+			application.Revision = new Xml.Version(ParentElement.SelectSingleNode("revision").InnerText);
 			application.Name = ParentElement.SelectSingleNode("name").InnerText;
 			application.OS = ParentElement.SelectSingleNode("app_os").InnerText;
 

@@ -19,5 +19,15 @@ namespace Selnevel.QuickMenu.Xml.Cig
 		/// Auto
 		/// </summary>
 		Auto = 1,
+
+		/// <summary>
+		/// サポートあり（ログインリストの「1」）
+		/// </summary>
+		Support = Auto,
+
+		/// <summary>
+		/// サポートなし
+		/// </summary>
+		NotSupport = Unsupported,
 	}
 }

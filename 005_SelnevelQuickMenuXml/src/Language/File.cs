@@ -41,11 +41,11 @@ namespace Selnevel.QuickMenu.Xml.Language
 		/// </summary>
 		/// <param name="ParentElement">取得元となるノードの親ノード</param>
 		/// <returns></returns>
-		private Selnevel.QuickMenu.Utility.Language GetLanguage(XmlElement ParentElement)
+		private Selnevel.QuickMenu.Xml.Language.Language GetLanguage(XmlElement ParentElement)
 		{
 			// The name_set/name entries are collected per lang attribute into the Language
 			// collection. The fields below are filled afterwards.
-			Selnevel.QuickMenu.Utility.Language language = (Selnevel.QuickMenu.Utility.Language)GetCollection(typeof(Selnevel.QuickMenu.Utility.Language), ParentElement, "name_set/name", "lang");
+			Selnevel.QuickMenu.Xml.Language.Language language = (Selnevel.QuickMenu.Xml.Language.Language)GetCollection(typeof(Selnevel.QuickMenu.Xml.Language.Language), ParentElement, "name_set/name", "lang");
 			language.LanguageValue = ParentElement.SelectSingleNode("language_val").InnerText;
 			language.LanguageValueForDeviceStage = ParentElement.SelectSingleNode("ds_language_val").InnerText;
 			language.Name = ParentElement.SelectSingleNode("name").InnerText;

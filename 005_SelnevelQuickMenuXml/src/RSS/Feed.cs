@@ -53,7 +53,7 @@ namespace Selnevel.QuickMenu.Xml.RSS
 
 			XmlElement element = _Xml.SelectSingleNode("rss") as XmlElement;
 			channel.Version = new Version(element.GetAttribute("version"));
-			if (channel.Version.Compare(_SupportVersion) != QuickMenu.Version.Status.SAME)
+			if (channel.Version.Compare(_SupportVersion) != Xml.Version.Status.SAME)
 			{
 				throw new NotSupportedException("バージョンが違います");
 			}

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml;
 using Reg = Selnevel.QuickMenu.Utility.Registry;
-using Csv = Selnevel.QuickMenu.Utility.Csv;
 using App = Selnevel.QuickMenu.Utility.Application;
 
 namespace Selnevel.QuickMenu.Xml.Residence

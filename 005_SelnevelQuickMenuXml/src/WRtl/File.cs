@@ -80,7 +80,7 @@ namespace Selnevel.QuickMenu.Xml.WRtl
             	// The file name comes from the registry value, so the copy under Files matching
             	// that name is the one deleted. File.Delete does nothing when the file does not
             	// exist.
-            	string fileNamePath = System.IO.Path.GetFileName(Registry.GetLocalMachineValue(@"SOFTWARE\Selnevel\WRtl", "Path", null) as string);
+            	string fileNamePath = System.IO.Path.GetFileName(Utility.Registry.GetLocalMachineValue(@"SOFTWARE\Selnevel\WRtl", "Path", null) as string);
                 string file = System.IO.Path.Combine(tempPath, fileNamePath);
                 System.IO.File.Delete(file);
 			}
@@ -95,7 +95,7 @@ namespace Selnevel.QuickMenu.Xml.WRtl
             {
             	string FileName = @"WRtlList";
 				// If the registry value is missing or empty, the fixed name WRtlList is used.
-				string filePath = Registry.GetLocalMachineValue(@"SOFTWARE\Selnevel\WRtl", "Path", null) as string;
+				string filePath = Utility.Registry.GetLocalMachineValue(@"SOFTWARE\Selnevel\WRtl", "Path", null) as string;
                 if (!string.IsNullOrEmpty(filePath))
 				{	
                     FileName = System.IO.Path.GetFileName(filePath);
@@ -115,7 +115,7 @@ namespace Selnevel.QuickMenu.Xml.WRtl
                 string filepath = string.Empty;
                 // This ToString call throws when the registry value is absent, so the registry
                 // path is a precondition here.
-                string regPath = Registry.GetLocalMachineValue(@"SOFTWARE\Selnevel\WRtl", "Path", null).ToString();
+                string regPath = Utility.Registry.GetLocalMachineValue(@"SOFTWARE\Selnevel\WRtl", "Path", null).ToString();
                 filepath = regPath;
 
                 //ユーザーパス

@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Security.Cryptography;
 using ImageListFile = Selnevel.QuickMenu.Xml.Showcase.ImageList.File;
-using ImageListInformations = Selnevel.QuickMenu.Xml.Showcase.ImageList.Informations;
+using ImageListInformations = Selnevel.QuickMenu.Xml.Showcase.Informations;
 
 namespace Selnevel.QuickMenu.Xml.Showcase.ImageList
 {

@@ -221,12 +221,12 @@ namespace Selnevel.QuickMenu.Xml.Showcase.WorkList
 				{
 					information.PersonNames.Add(value);
 				}
-				// This check runs inside the loop, so a leading empty personName throws even if a
-				// later one has a value. Having no personName element at all passes.
-				if (information.PersonNames.Count == 0)
-				{
-					throw new XPathException("personName not found");
-				}
+			}
+			// Checked after every personName is read, so an empty one is fine while another has a
+			// value. Having no personName element at all passes.
+			if (parent["personName"] != null && information.PersonNames.Count == 0)
+			{
+				throw new XPathException("personName not found");
 			}
 
 			XmlNode node = parent.SelectSingleNode("eventName");
@@ -282,7 +282,7 @@ namespace Selnevel.QuickMenu.Xml.Showcase.WorkList
 			// launchMainAppInfo is required. If it is missing, the node is null and this line
 			// throws.
 			information.LaunchMainAppInfo = node.InnerText;
-			if (string.IsNullOrEmpty(information.OriginalPath))
+			if (string.IsNullOrEmpty(information.LaunchMainAppInfo))
 			{
 				throw new XPathException();
 			}
