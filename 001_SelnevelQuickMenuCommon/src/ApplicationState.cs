@@ -19,7 +19,16 @@ namespace Selnevel.QuickMenu.Common
             Initializing,
             StartingUp,
             Running,
-            ShuttingDown
+            ShuttingDown,
+
+            // The programs name the same states in their own words; each is one of the above, so
+            // the Is... predicates agree with what every program sets.
+            Beginning = StartingUp,
+            Calibration = StartingUp,
+            Executing = Running,
+            Initialized = Running,
+            Terminating = ShuttingDown,
+            Shutdown = ShuttingDown
         }
 
         public static State Current { get; private set; }

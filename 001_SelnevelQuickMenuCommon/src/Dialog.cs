@@ -35,6 +35,12 @@ public class Dialog : QMWindow
 		DependencyProperty.Register("IsSystemMenuEnabled", typeof (bool),
 		typeof (Dialog));
 
+	/// <summary>
+	/// Minimum size of a dialog's buttons, used from XAML through x:Static.
+	/// </summary>
+	public static readonly double MinButtonWidth = 75;
+	public static readonly double MinButtonHeight = 23;
+
 	#endregion
 
 	#region construct

@@ -3,6 +3,7 @@ using System.IO;
 using System.Globalization;
 using System.Diagnostics;
 using Selnevel.QuickMenu.Utility;
+using String = System.String;
 using System.Threading;
 using System.Security.AccessControl;
 using System.Threading.Tasks;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Selnevel.QuickMenu.Utility;
+using String = System.String;
 
 namespace Selnevel.QuickMenu.Common
 {

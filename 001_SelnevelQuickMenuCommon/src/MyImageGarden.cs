@@ -16,6 +16,7 @@ using Selnevel.QuickMenu.Xml.Showcase;
 using Selnevel.QuickMenu.Xml.Showcase.WorkList;
 using Selnevel.QuickMenu.Common.ImageDisplay.CommandLine;
 using Selnevel.QuickMenu.Xml.Showcase.ImageList;
+using Informations = Selnevel.QuickMenu.Xml.Showcase.Informations;
 
 namespace Selnevel.QuickMenu.Common
 {
@@ -36,7 +37,25 @@ public static class MyImageGarden
 	{
 		Image = 0x1,
 		Work = 0x2,
-		DeleteWork = 0x4
+		DeleteWork = 0x4,
+
+		// The names the Showcase uses for the same requests.
+		EsSlideshowUpdateRequest = Image,
+		EsSelectUpdateRequest = Work,
+		DeleteWorks = DeleteWork
+	}
+
+	/// <summary>
+	/// Result codes the photo program replies with on the pipe, beside the list codes 1 and 2 of
+	/// RequestType.
+	/// </summary>
+	public enum ResultCode
+	{
+		ESREQUESTIMAGELISTRESULTPROCESSING = 0,
+		ESREQUESTIMAGELISTRESULTUSERCANCEL = -1,
+		ESREQUESTIMAGELISTRESULTFAILED = -2,
+		ESREQUESTIMAGELISTRESULTUPDATED = 3,
+		ESREQUESTIMAGELISTRESULTNOMODE = 4
 	}
 
 	public enum FunctionType
@@ -162,7 +181,7 @@ public static class MyImageGarden
 					var appVer = Utility.Application.GetVersion(appPath);
 					if (Utility.Version.CompareVersion(
 						appVer, _DeletionWorksSupportedVersion,
-						Utility.Version.VersionFigure.Upgrade) >= 0)
+						Utility.Version.VersionFigure.Quadruple) >= 0)
 					{
 						object deletePrInfo = Utility.Registry.GetLocalMachineValue(
 							Registry.LocalMachine.Path,
@@ -254,6 +273,24 @@ public static class MyImageGarden
 
 			// A missing file name combines as just the extension, e.g. "folder\.xml", so
 			// File.Exists then fails.
+			return System.IO.Path.Combine(path, fileName + XmlFileExtension);
+		}
+	}
+
+	/// <summary>
+	/// Get path of sample Image List file
+	/// </summary>
+	private static string SampleImageListFilePath
+	{
+		get
+		{
+			var path = Utility.Registry.GetLocalMachineValue(
+				Registry.LocalMachine.Path,
+				Registry.LocalMachine.FolderPathPictureList, string.Empty) as string;
+			var fileName = Utility.Registry.GetLocalMachineValue(
+				Registry.LocalMachine.Path,
+				Registry.LocalMachine.FileNamePictureList, null) as string;
+
 			return System.IO.Path.Combine(path, fileName + XmlFileExtension);
 		}
 	}
@@ -547,10 +584,13 @@ public static class MyImageGarden
 		RequestingType = RequestType.DeleteWork;
 	}
 
+	/// <summary>
+	/// Get display information of sample Image List
+	/// </summary>
+	/// <returns>Displayed order and caption to be shown in image</returns>
 	public static Informations GetSortedSampleImageListInformations()
 	{
-		var imgListInfos = new Informations();
-		return imgListInfos;
+		return GetSortedImageListInformations(SampleImageListFilePath);
 	}
 	
 	/// <summary>
@@ -559,13 +599,18 @@ public static class MyImageGarden
 	/// <returns>Displayed order and caption to be shown in image</returns>
 	public static Informations GetSortedImageListInformations()
 	{
+		return GetSortedImageListInformations(ImageListFilePath);
+	}
+
+	private static Informations GetSortedImageListInformations(string filePath)
+	{
 		// can't open image list file
-		if (!System.IO.File.Exists(ImageListFilePath))
+		if (!System.IO.File.Exists(filePath))
 			return new Informations();
 
 		try
 		{
-			var file = new Xml.Showcase.ImageList.File(ImageListFilePath);
+			var file = new Xml.Showcase.ImageList.File(filePath);
 
 			return file.GetImageList();
 		}
@@ -762,6 +807,8 @@ public static class MyImageGarden
 			public const string ApplicationPath = "AppPath";
 			public const string FolderPathWorkList = "FolderPathWorkList";
 			public const string FileNameWorkList = "FileNameWorkList";
+			public const string FolderPathPictureList = "FolderPathPictureList";
+			public const string FileNamePictureList = "FileNamePictureList";
 			public const string DeletePRInfo = "DeletePRInfo";
 
 			#region subkey 1

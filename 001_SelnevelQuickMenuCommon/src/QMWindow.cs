@@ -69,7 +69,7 @@ namespace Selnevel.QuickMenu.Common
             // Setting Normal before activating also restores a minimized window; otherwise it
             // would only come forward on the taskbar.
             this.WindowState = WindowState.Normal;
-            return Application.Activate(this);
+            return Utility.Application.Activate(this);
         }
 
 
@@ -84,7 +84,7 @@ namespace Selnevel.QuickMenu.Common
         {
             // ウィンドウが最小化されているときは通常サイズに戻しておく
             this.WindowState = WindowState.Normal;
-            return Application.SetWindowToTop(this);
+            return Utility.Application.SetWindowToTop(this);
         }
 
         // 仮想デバイス（1/96 inch）の座標を論理単位（デバイス非依存単位）に変換する。

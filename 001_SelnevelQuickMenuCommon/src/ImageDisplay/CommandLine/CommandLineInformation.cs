@@ -232,7 +232,7 @@ namespace Selnevel.QuickMenu.Common.ImageDisplay.CommandLine
                         {
                             if (this.IsFlag(arg.v))
                             {
-                                this.SetFlag(arg.v, arg.i == Args.Length);
+                                this.SetFlag(arg.v, arg.i == Args.Length - 1);
                             }
                             else
                             {

@@ -1,10 +1,8 @@
 using System;
 using System.Windows;
 using System.Windows.Media.Effects;
-using Selnevel.QuickMenu.Common.ImageDisplay.Dialog;
 using Selnevel.QuickMenu.Common.Environment.Registry.LocalMachine.Software.Selnevel;
 using Selnevel.QuickMenu.Language.Cultures;
-using Selnevel.QuickMenu.Common.ImageDisplay.Setting;
 
 namespace Selnevel.QuickMenu.Common.ImageDisplay.CommandLine
 {
