@@ -14,8 +14,8 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Manual
         {
             switch (function)
             {
-                case Defines.WebManualFunction.DALTETIXDetailedManual : return new DetailedManual(function);
-                case Defines.WebManualFunction.InformationForInks : return new InkInformation(function);
+                case Defines.WebManualFunction.DetailedManual : return new DetailedManual(function);
+                case Defines.WebManualFunction.InkInformation : return new InkInformation(function);
                 case Defines.WebManualFunction.UsefulFunctions    : return new UsefulFunctions(function);
                 default: return null;
             }
@@ -28,8 +28,8 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Manual
         {
             switch (function)
             {
-                case Defines.WebManualFunction.DALTETIXDetailedManual : return new DetailedManual(function);
-                case Defines.WebManualFunction.InformationForInks : return new InkInformation(function);
+                case Defines.WebManualFunction.DetailedManual : return new DetailedManual(function);
+                case Defines.WebManualFunction.InkInformation : return new InkInformation(function);
                 case Defines.WebManualFunction.UsefulFunctions    : return new UsefulFunctions(function);
                 default: return null;
             }

@@ -22,7 +22,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Manual
                     "FNC=QM_INK",
                     "DEV=%s".Replace("%s", Params[Defines.UrlParameter.Device]),
                     "LNG=%s".Replace("%s", Params[Defines.UrlParameter.Language]),
-                    "HRI=%s".Replace("%s", Params[Defines.UrlParameter.HighInkRegion]));
+                    "HRI=%s".Replace("%s", Params[Defines.UrlParameter.HRI]));
         }
     }
 }

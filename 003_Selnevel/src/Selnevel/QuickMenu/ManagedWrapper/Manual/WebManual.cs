@@ -45,7 +45,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Manual
         {
             // False for a null or empty format; otherwise true when the high ink region
             // placeholder appears anywhere in it.
-            return (!string.IsNullOrEmpty(urlFormat) && (urlFormat.IndexOf(Defines.ParameterNames[Defines.UrlParameter.HighInkRegion]) != -1));
+            return (!string.IsNullOrEmpty(urlFormat) && (urlFormat.IndexOf(Defines.ParameterNames[Defines.UrlParameter.HRI]) != -1));
         }
 
         public bool HasInkRegionParameter()
@@ -55,7 +55,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Manual
                 this.m_UrlFormat = LoadUrlFormat();
             }
             string urlFormat = this.m_UrlFormat;
-            return (!string.IsNullOrEmpty(urlFormat) && (urlFormat.IndexOf(Defines.ParameterNames[Defines.UrlParameter.HighInkRegion]) != -1));
+            return (!string.IsNullOrEmpty(urlFormat) && (urlFormat.IndexOf(Defines.ParameterNames[Defines.UrlParameter.HRI]) != -1));
         }
 
         protected string MakeUrl(string urlFormat, IDictionary<Defines.UrlParameter, string> values)

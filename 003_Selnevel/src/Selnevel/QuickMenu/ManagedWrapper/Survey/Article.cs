@@ -84,6 +84,9 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Survey
 		{
 			AutoOpen,
 			CreateWork,
+			// The names the Showcase uses for the same values.
+			StartWhenQuickMenuStarts = AutoOpen,
+			ProposalForContributions = CreateWork,
 		};
 
 		public enum ShowcaseSlideshowClick
@@ -98,6 +101,9 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Survey
 			ListOpen,
 			DeleteMode,
 			DeleteAll,
+			// The names the Showcase uses for the same values.
+			ProposalRecordDisplay = ListOpen,
+			ClickDeleteAllWorks = DeleteAll,
 		};
 
 		/// <summary>
@@ -112,6 +118,13 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Survey
 			LessOrEqual36M,
 			LessOrEqual60M,
 			GreaterThan60M,
+			// The names the Showcase uses for the same values.
+			Month1 = LessOrEqual1M,
+			Month6 = LessOrEqual6M,
+			Year1 = LessOrEqual12M,
+			Year3 = LessOrEqual36M,
+			Year5 = LessOrEqual60M,
+			Year5Above = GreaterThan60M,
 		};
 
 		/// <summary>
@@ -134,6 +147,11 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Survey
 			LessOrEqual24M,
 			LessOrEqual36M,
 			LessOrEqual60M,
+			// The names the Showcase uses for the same values.
+			First = LessOrEqual12M,
+			Second = LessOrEqual24M,
+			Third = LessOrEqual36M,
+			Fifth = LessOrEqual60M,
 		};
 
 		public enum ShowcaseDeleteClick
@@ -143,6 +161,12 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Survey
 			LessOrEqual36M,
 			LessOrEqual60M,
 			GreaterThan60M,
+			// The names the Showcase uses for the same values.
+			LessThanOneYear = LessOrEqual12M,
+			LessThanTwoYears = LessOrEqual24M,
+			LessThanThreeYears = LessOrEqual36M,
+			LessThanFourYears = LessOrEqual60M,
+			MoreThanFourYears = GreaterThan60M,
 		};
 	}
 }

@@ -6,7 +6,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Survey
 	/// Static front for the native survey log. Every Mark method does nothing while the log pointer
 	/// is null, and the static constructor leaves it null.
 	/// </summary>
-	public class Controller
+	public partial class Controller
 	{
 		private static unsafe CSurveyLog* m_pSurveyLog;
 		private static unsafe CSurveySelnevelIJPLM* m_pSurveySelnevelIJPLM;
