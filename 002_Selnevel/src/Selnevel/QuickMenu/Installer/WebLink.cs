@@ -2,6 +2,7 @@ using System;
 using Selnevel.QuickMenu.Common;
 using Selnevel.QuickMenu.Language;
 using Selnevel.QuickMenu.Utility;
+using String = System.String;
 
 namespace Selnevel.QuickMenu.Installer
 {

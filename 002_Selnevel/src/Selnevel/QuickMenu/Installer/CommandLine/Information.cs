@@ -201,7 +201,7 @@ namespace Selnevel.QuickMenu.Installer.CommandLine
                     if (arg.i != 0)
                     {
                         if (IsFlag(arg.v) == true)
-                            SetFlag(arg.v, (arg.i == Args.Length));         // フラグ設定
+                            SetFlag(arg.v, (arg.i == Args.Length - 1));         // フラグ設定
                         else
                             SetParam(arg.v);                                // 値設定
                     }

@@ -136,12 +136,14 @@ namespace Selnevel.QuickMenu.Installer.View
             }
             catch
             {
+                // 例外で中断したダウンロードはエラーとする
+                IsErrorOccured = true;
             }
             finally
             {
                 // 3. 情報ファイルを削除する
-                if (File.Exists(saveFilePath))
-                    File.Delete(saveFilePath);
+                if (System.IO.File.Exists(saveFilePath))
+                    System.IO.File.Delete(saveFilePath);
 
                 // 4. ダウンロードスレッド終了通知
                 ThreadFinished();

@@ -202,7 +202,7 @@ namespace Selnevel.QuickMenu.Installer.View
 
             // The installer file is deleted only after it exits; if this process closes first the
             // file stays on disk.
-            File.Delete(_InstallerProcess.StartInfo.FileName);
+            System.IO.File.Delete(_InstallerProcess.StartInfo.FileName);
             _InstallerProcess = null;
 
             Close();
