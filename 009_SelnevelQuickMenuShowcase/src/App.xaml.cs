@@ -6,8 +6,6 @@ using System.Windows.Media.Animation;
 using Selnevel.QuickMenu.Common;
 using Selnevel.QuickMenu.Common.ImageDisplay;
 using Selnevel.QuickMenu.Common.ImageDisplay.CommandLine;
-using Selnevel.QuickMenu.Common.ImageDisplay.Exchange;
-using Selnevel.QuickMenu.Common.ImageDisplay.DeliveryAdapter;
 
 namespace Selnevel.QuickMenu.Showcase
 {
@@ -432,7 +430,7 @@ namespace Selnevel.QuickMenu.Showcase
         /// </summary>
         private void FatalError(bool shutdown = false)
         {
-            App app = Application.Current as App;
+            App app = System.Windows.Application.Current as App;
             try
             {
                 // Read before the state change, so only the first fatal error outside shutdown

@@ -14,6 +14,7 @@ namespace Selnevel.QuickMenu.Showcase
     {
         Image = 0x01,
         Work  = 0x10,
+        All   = Image | Work,
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ using Selnevel.QuickMenu.Common;
 using Selnevel.QuickMenu.Xml.Showcase;
 using Selnevel.QuickMenu.Xml.Showcase.WorkList;
 using System.IO;
-using Selnevel.QuickMenu.ManagedWrapper.Survey.Article;
+using static Selnevel.QuickMenu.ManagedWrapper.Survey.Article;
 
 namespace Selnevel.QuickMenu.Showcase
 {

@@ -6,7 +6,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.IO;
 using System.Windows.Threading;
-using Selnevel.QuickMenu.Contents.Showcase;
 
 namespace Selnevel.QuickMenu.Showcase.Cache
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using Selnevel.QuickMenu.Contents.Showcase;
 
 namespace Selnevel.QuickMenu.Showcase.Cache
 {

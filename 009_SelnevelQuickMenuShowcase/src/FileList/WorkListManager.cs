@@ -218,7 +218,7 @@ namespace Selnevel.QuickMenu.Showcase.FileList
         /// </summary>
         public void ClearWorkList()
         {
-            if (this._WorkListFileInformations != null || !_WorkListFileInformations.Count.Equals(0))
+            if (this._WorkListFileInformations != null && !_WorkListFileInformations.Count.Equals(0))
             {
                 // TrimExcess also frees the list's backing storage, not just its items.
                 _WorkListFileInformations.Clear();

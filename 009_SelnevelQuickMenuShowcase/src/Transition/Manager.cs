@@ -452,7 +452,7 @@ namespace Selnevel.QuickMenu.Showcase.Transition {
             _BackgroundTransition.Children.Clear();
 
             // Update storyboard of result.
-            DurationManager.Calculate(Settings.Type.Proposal);
+            DurationManager.Calculate(Type.Proposal);
 
             if(_CurrentTransition == _ForegroundTransition) {
                 _ForegroundTransition.Children.Add(Factory.CreateTransitionStoryboard(DurationManager.Type, DurationManager.TotalDuration, _ForegroundControl, _BackgroundControl, DurationManager.EffectInDuration, DurationManager.EffectInDuration));
@@ -619,7 +619,7 @@ namespace Selnevel.QuickMenu.Showcase.Transition {
             _ForegroundTransition.Children.Clear();
             _BackgroundTransition.Children.Clear();
 
-            DurationManager.Calculate(Settings.Type.BlackOut);
+            DurationManager.Calculate(Type.BlackOut);
 
             if(_CurrentTransition == _ForegroundTransition) {
                 _ForegroundTransition.Children.Add(Factory.CreateTransitionStoryboard(DurationManager.Type, DurationManager.TotalDuration, _ForegroundControl, _BackgroundControl, DurationManager.EffectInDuration, DurationManager.EffectInDuration));
@@ -682,7 +682,7 @@ namespace Selnevel.QuickMenu.Showcase.Transition {
                     _TransitionBeginTimer.Interval = TimeSpan.FromSeconds(0);
                 }
 
-                if(User.TransitionType != Settings.Type.Move) {
+                if(User.TransitionType != Type.Move) {
                     _IsUpdate = false;
                 }
                 else {

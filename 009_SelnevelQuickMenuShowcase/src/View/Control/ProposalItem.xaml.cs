@@ -333,7 +333,7 @@ namespace Selnevel.QuickMenu.Showcase.View.Control
             if (!MyImageGarden.IsInstalled)
             {
                 // Image Gardenがインストールされていない場合はメインウィンドウを閉じる
-                Application.Current.MainWindow.Close();
+                System.Windows.Application.Current.MainWindow.Close();
                 return;
             }
 

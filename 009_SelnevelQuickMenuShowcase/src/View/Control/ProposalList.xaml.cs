@@ -5,14 +5,10 @@ using System.Windows;
 using System.Windows.Media.Imaging;
 using System.Windows.Controls;
 using Selnevel.QuickMenu;
-using Selnevel.QuickMenu.Settings;
 using Selnevel.QuickMenu.Common.ImageDisplay;
-using Selnevel.QuickMenu.Common.ImageDisplay.DeliveryAdapter;
-using Selnevel.QuickMenu.Common.ImageDisplay.Exchange;
 using Selnevel.QuickMenu.Language.Cultures;
 using Selnevel.QuickMenu.Xml.Showcase;
-using Selnevel.QuickMenu.Xml.Common;
-using Selnevel.QuickMenu.Xml.QuickMenu;
+using WorkList = Selnevel.QuickMenu.Xml.Showcase.WorkList;
 
 namespace Selnevel.QuickMenu.Showcase.View.Control
 {

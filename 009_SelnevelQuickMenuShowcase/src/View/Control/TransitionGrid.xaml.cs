@@ -12,7 +12,6 @@ using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using Selnevel.QuickMenu.Language.Cultures;
 using Selnevel.QuickMenu.Showcase.Transition;
-using Selnevel.QuickMenu.Showcase.UIControl;
 using System.Windows.Threading;
 using Selnevel.QuickMenu.Common.Control;
 
@@ -64,8 +63,8 @@ namespace Selnevel.QuickMenu.Showcase.View.Control
             }
         }
 
-        private BitmapImage OverWorkshop = new BitmapImage(new Uri("pack://application:,,,/VELNENOR;component/Resources/Showcase_OverWorkshop_R.png"));
-        private BitmapImage OverCalender = new BitmapImage(new Uri("pack://application:,,,/VELNENOR;component/Resources/Showcase_OverCalendar_R.png"));
+        private BitmapImage OverWorkshop = new BitmapImage(new Uri("pack://application:,,,/CNQMSWCS;component/Resources/Showcase_OverWorkshop_R.png"));
+        private BitmapImage OverCalender = new BitmapImage(new Uri("pack://application:,,,/CNQMSWCS;component/Resources/Showcase_OverCalendar_R.png"));
 
         /// <summary>
         /// TransitionGridの新しいインスタンスを初期化します。
@@ -449,7 +448,7 @@ namespace Selnevel.QuickMenu.Showcase.View.Control
                 this._LoadingStoryboard = new Storyboard();
                 // アニメーションのためのイメージ
                 BitmapImage loadImage = new BitmapImage(
-                    new System.Uri("pack://application:,,,/VELNENOR;component/Resources/Showcase_LoadAnimationIcon.png"));
+                    new System.Uri("pack://application:,,,/CNQMSWCS;component/Resources/Showcase_LoadAnimationIcon.png"));
 
                 // イメージは画像と同じ大きさになります
                 LoadingImage.Width = loadImage.PixelWidth;
@@ -692,7 +691,7 @@ namespace Selnevel.QuickMenu.Showcase.View.Control
                 eventNameCache += _WorkListFileInformation.EventName;
                 if (eventNameCache != null)
                 {
-                    eventNameCache.Substring(0, (eventNameCache.Length < EventMax) ? eventNameCache.Length : EventMax);
+                    eventNameCache = eventNameCache.Substring(0, (eventNameCache.Length < EventMax) ? eventNameCache.Length : EventMax);
                     // イベント名
                     EventName.Text = eventNameCache;
                 }

@@ -12,7 +12,7 @@ namespace Selnevel.QuickMenu.Showcase.View.Window {
 
     using Selnevel.QuickMenu.Language.Cultures;
     using Selnevel.QuickMenu.ManagedWrapper.Survey;
-    using Selnevel.QuickMenu.ManagedWrapper.Survey.Article;
+    using static Selnevel.QuickMenu.ManagedWrapper.Survey.Article;
     using Selnevel.QuickMenu.Showcase.Settings;
     using Selnevel.QuickMenu.Showcase.View.Control;
     using Selnevel.QuickMenu.Showcase.View.Dialog;
@@ -471,7 +471,7 @@ namespace Selnevel.QuickMenu.Showcase.View.Window {
 
             // Steps toward the target one year at a time on a 0.1 second timer, giving an animated
             // scroll.
-            if(Math.Abs(_ListBottomYear - destinationYear) > 0) {
+            if(System.Math.Abs(_ListBottomYear - destinationYear) > 0) {
                 _ScrollTimer = new System.Windows.Threading.DispatcherTimer();
                 _ScrollTimer.Interval = TimeSpan.FromSeconds(0.1);
                 _ScrollTimer.Tag = destinationYear;
@@ -507,7 +507,7 @@ namespace Selnevel.QuickMenu.Showcase.View.Window {
 
             // The top row's year is _ListBottomYear minus five; the timer runs while the top row
             // has not yet reached the target year.
-            if(Math.Abs(_ListBottomYear - (ProposalRecordList.Children.Count - 1) - destinationYear) > 0) {
+            if(System.Math.Abs(_ListBottomYear - (ProposalRecordList.Children.Count - 1) - destinationYear) > 0) {
                 _ScrollTimer = new System.Windows.Threading.DispatcherTimer();
                 _ScrollTimer.Interval = TimeSpan.FromSeconds(0.1);
                 _ScrollTimer.Tag = destinationYear;
@@ -597,8 +597,8 @@ namespace Selnevel.QuickMenu.Showcase.View.Window {
                     }
                 }
             } catch {
-                String productName = LORRIVIO.Properties.Resources.RESX_SOFTWARENAME_SHOWCASE;
-                String message = LORRIVIO.Properties.Resources.RESX_DLGERROR_ERR_OCCURRED;
+                System.String productName = LORRIVIO.Properties.Resources.RESX_SOFTWARENAME_SHOWCASE;
+                System.String message = LORRIVIO.Properties.Resources.RESX_DLGERROR_ERR_OCCURRED;
                 MessageBox.Show(this, message, productName, MessageBoxButton.OK, MessageBoxImage.None);
             } finally {
                 App.CanQuickMenuExit = true;

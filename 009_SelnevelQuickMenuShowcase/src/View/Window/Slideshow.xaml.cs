@@ -1620,8 +1620,8 @@ namespace Selnevel.QuickMenu.Showcase.View.Window
 				}
 				catch
 				{
-					String caption = LORRIVIO.Properties.Resources.RESX_DLGERROR_ERR_OCCURRED;
-					String messageBoxText = LORRIVIO.Properties.Resources.RESX_SHOWCASE_ERROR_MSG;
+					System.String caption = LORRIVIO.Properties.Resources.RESX_DLGERROR_ERR_OCCURRED;
+					System.String messageBoxText = LORRIVIO.Properties.Resources.RESX_SHOWCASE_ERROR_MSG;
 					MessageBox.Show(this, messageBoxText, caption, MessageBoxButton.OK);
 					return;
 				}

@@ -1,6 +1,5 @@
 using Selnevel.QuickMenu.Common;
 using Selnevel.QuickMenu.Common.Command;
-using Selnevel.QuickMenu.Common.IO;
 using Selnevel.QuickMenu.Showcase.DeletionFile;
 using Selnevel.QuickMenu.Showcase.Settings;
 using Selnevel.QuickMenu.Showcase.View.Dialog;
