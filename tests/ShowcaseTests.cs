@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml;
@@ -131,6 +132,37 @@ namespace Selnevel.QuickMenu.Tests
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", saved);
                 if (Directory.Exists(folder))
                     Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void SurveyRecordsTheSettingsAndWorkCountsOnExit()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "qm-survey-" + Guid.NewGuid().ToString("N") + ".log");
+            Environment.SetEnvironmentVariable("QM_SURVEY_LOG", path);
+            try
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(ShowcaseKey, false);
+                Assert.False(Survey.SetDataForExit());
+
+                Survey.Initialize();
+                User.StartWhenQuickMenuStarts = false;
+                User.UseUserPhotos = true;
+                Assert.True(Survey.SetDataForExit());
+                Survey.Write();
+                Assert.False(Survey.IsSurveyInitialized);
+
+                // Start with the menu off, proposals on, then the six work count buckets (no works).
+                var lines = File.ReadAllLines(path);
+                Assert.Equal(new[] { "1024 0 0 0 1 1", "1024 0 1 0 1 2" }, lines.Take(2));
+                Assert.Equal(new[] { "8192 0 0 0 1 0", "8192 0 5 0 1 0" }, new[] { lines[2], lines[7] });
+            }
+            finally
+            {
+                User.UseUserPhotos = false;
+                Environment.SetEnvironmentVariable("QM_SURVEY_LOG", null);
+                Registry.CurrentUser.DeleteSubKeyTree(ShowcaseKey, false);
+                File.Delete(path);
             }
         }
     }
