@@ -455,16 +455,24 @@ namespace Selnevel.QuickMenu.Showcase
 		}
 
 		/// <summary>
-		/// 画像を次に表示する側の矩形に描きます。ズームと移動、及び短辺に合わせる表示では矩形全体を覆います。
+		/// 画像を次に表示する側の矩形に描きます。
 		/// </summary>
 		private void DrawImage(FileInformation information)
 		{
 			var border = Manager.NextTargetElement as Border;
 			var rectangle = border.Child as System.Windows.Shapes.Rectangle;
 			var brush = new ImageBrush(information.ImageData);
-			bool fill = User.Display == Display.Circumscribe || User.TransitionType == Transition.Type.Zoom || User.TransitionType == Transition.Type.Move;
-			brush.Stretch = fill ? Stretch.UniformToFill : Stretch.Uniform;
+			brush.Stretch = GetStretch();
 			rectangle.Fill = brush;
+		}
+
+		/// <summary>
+		/// ズームと移動、及び短辺に合わせる表示では矩形全体を覆い、それ以外は画像全体を表示します。
+		/// </summary>
+		private static Stretch GetStretch()
+		{
+			bool fill = User.Display == Display.Circumscribe || User.TransitionType == Transition.Type.Zoom || User.TransitionType == Transition.Type.Move;
+			return fill ? Stretch.UniformToFill : Stretch.Uniform;
 		}
 
 		/// <summary>
@@ -516,9 +524,19 @@ namespace Selnevel.QuickMenu.Showcase
 			_DrawingArea.SetMouseOverImageVisibility(Visibility.Visible);
 		}
 
+		/// <summary>
+		/// 設定が変わって切り替えが作り直された時に、表示中の画像にも新しい表示方法を使います。
+		/// </summary>
 		private void Manager_SettingsUpdated()
 		{
-			// 切り替えの作り直しは Transition.Manager が行うので、ここで行うことはありません
+			foreach (var border in new[] { _DrawingArea.ForegroundRect, _DrawingArea.BackgroundRect })
+			{
+				var brush = (border.Child as System.Windows.Shapes.Rectangle).Fill as ImageBrush;
+				if (brush != null && !brush.IsFrozen)
+				{
+					brush.Stretch = GetStretch();
+				}
+			}
 		}
 
 		#endregion
