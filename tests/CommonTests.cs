@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Ipc;
 using System.Threading;
 using Microsoft.Win32;
 using Selnevel.QuickMenu.Common;
@@ -66,25 +63,15 @@ namespace Selnevel.QuickMenu.Tests
         [Fact]
         public void CommandLineReachesTheRunningShowcaseOverIpc()
         {
-            string portName = "QuickMenuTests" + Guid.NewGuid().ToString("N");
-            var channel = new IpcChannel(portName);
-            ChannelServices.RegisterChannel(channel, false);
             var messenger = new Messenger();
             Information received = null;
             messenger.Received += information => received = information;
-            RemotingServices.Marshal(messenger, Messenger.IpcUri, typeof(Messenger));
-            try
+            using (var host = new IpcHost(messenger, Messenger.IpcUri))
             {
-                var remote = (Messenger)Activator.GetObject(typeof(Messenger), "ipc://" + portName + "/" + Messenger.IpcUri);
-                remote.SendInformation(new Information(new Information(new[] { "CNQMSWCS.exe", "/RestoreVisibility", "/ScannerName", "S" })));
-                Assert.True(received.IsRestoreVisibilitySpecified);
-                Assert.Equal("S", received.ScannerName);
+                host.Connect<Messenger>(Messenger.IpcUri).SendInformation(new Information(new Information(new[] { "CNQMSWCS.exe", "/RestoreVisibility", "/ScannerName", "S" })));
             }
-            finally
-            {
-                RemotingServices.Disconnect(messenger);
-                ChannelServices.UnregisterChannel(channel);
-            }
+            Assert.True(received.IsRestoreVisibilitySpecified);
+            Assert.Equal("S", received.ScannerName);
         }
 
         [Fact]

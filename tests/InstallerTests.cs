@@ -1,9 +1,5 @@
 using System;
-using System.Collections;
 using System.IO;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Ipc;
 using Microsoft.Win32;
 using Selnevel.QuickMenu.Installer;
 using Selnevel.QuickMenu.Installer.CommandLine;
@@ -49,27 +45,15 @@ namespace Selnevel.QuickMenu.Tests
         public void CommandLineReachesTheRunningCopyOverIpc()
         {
             var sent = new Information(new[] { "CNQMINST.exe", "/Language", "fr-FR", "/Exit" });
-
-            // One channel is both ends here: the running copy's server and the new copy's client.
-            string portName = "QuickMenuTests" + Guid.NewGuid().ToString("N");
-            var channel = new IpcChannel(portName);
-            ChannelServices.RegisterChannel(channel, false);
             var messenger = new Messenger();
             Information received = null;
             messenger.Received += information => received = information;
-            RemotingServices.Marshal(messenger, Messenger.IpcUri, typeof(Messenger));
-            try
+            using (var host = new IpcHost(messenger, Messenger.IpcUri))
             {
-                var remote = (Messenger)Activator.GetObject(typeof(Messenger), "ipc://" + portName + "/" + Messenger.IpcUri);
-                remote.SendInformation(sent);
-                Assert.NotSame(sent, received);
-                Assert.Equal(new object[] { "fr-FR", true, true }, new object[] { received.Language, received.IsLanguageSpecified, received.IsExitSpecified });
+                host.Connect<Messenger>(Messenger.IpcUri).SendInformation(sent);
             }
-            finally
-            {
-                RemotingServices.Disconnect(messenger);
-                ChannelServices.UnregisterChannel(channel);
-            }
+            Assert.NotSame(sent, received);
+            Assert.Equal(new object[] { "fr-FR", true, true }, new object[] { received.Language, received.IsLanguageSpecified, received.IsExitSpecified });
         }
 
         [Fact]
