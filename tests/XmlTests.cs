@@ -93,6 +93,8 @@ namespace Selnevel.QuickMenu.Tests
         [Fact]
         public void DeviceIsFoundByDriverPrefixOrId()
         {
+            // The category file lies beside the device files and is passed over.
+            WriteInstalled(@"CatInfo/Xml/CIM.xml", "<qm_category_inf><revision>1</revision><os>W10</os><view_set/></qm_category_inf>");
             WriteInstalled(@"CatInfo/Xml/PR100.xml", "<qm_device_inf><revision>1</revision><os>W10</os>"
                 + "<device id=\"PR100\"><disp_name>PR-100</disp_name><type>MFP</type><driver_set use_tcpip=\"1\">"
                 + "<driver device_type=\"printer\"><driver_name>PR-100 series</driver_name></driver>"

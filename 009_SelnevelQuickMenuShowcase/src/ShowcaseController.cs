@@ -316,7 +316,7 @@ namespace Selnevel.QuickMenu.Showcase
 		/// <summary>
 		/// 写真アプリケーションに一覧の作成を要求します。
 		/// </summary>
-		/// <param name="waitListInitialize">true の場合、要求の結果で一覧が読み込まれるのを待って再生を始めます。false の場合は、まだ一覧が無ければ現在の一覧を読み込んで始めます。</param>
+		/// <param name="waitListInitialize">true の場合、まだ一覧が無ければ画像一覧だけを読み込み、作品一覧は要求の結果で読み込まれるのを待って再生を始めます。false の場合は、まだ一覧が無ければ現在の一覧を読み込んで始めます。</param>
 		/// <param name="clearWorkList">作品一覧を消去するかどうか</param>
 		public void RequestCreatingLists(bool waitListInitialize, bool clearWorkList)
 		{
@@ -324,9 +324,13 @@ namespace Selnevel.QuickMenu.Showcase
 			{
 				ClearWorkList();
 			}
-			if (!waitListInitialize && !_IsInitialized)
+			if (!_IsInitialized)
 			{
-				LoadCache();
+				LoadSlideshow();
+				if (!waitListInitialize)
+				{
+					LoadWorkList();
+				}
 			}
 			MyImageGarden.RequestCreatingLists();
 		}

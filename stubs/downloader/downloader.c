@@ -50,8 +50,9 @@ static int fetch(const wchar_t *url, const wchar_t *path, HWND notify, const wch
     char buffer[65536];
     DWORD read = 0, written = 0;
     ULONGLONG total = 0;
+    BOOL received;
     result = 0;
-    while (InternetReadFile(request, buffer, sizeof buffer, &read) && read > 0) {
+    while ((received = InternetReadFile(request, buffer, sizeof buffer, &read)) && read > 0) {
         if (canceled) {
             result = E_CANCELED;
             break;
@@ -64,6 +65,9 @@ static int fetch(const wchar_t *url, const wchar_t *path, HWND notify, const wch
         if (notify)
             PostMessageW(notify, WM_DOWNLOAD_RUNNING, (WPARAM)total, 0);
     }
+    /* A read that fails leaves the file cut off. */
+    if (!received)
+        result = E_UNKNOWN_ERROR;
     CloseHandle(file);
     if (result != 0)
         DeleteFileW(path);

@@ -26,7 +26,7 @@ namespace Selnevel.QuickMenu.Common.Control
         }
 
         /// <summary> [依存プロパティ] 光沢用の距離 </summary>
-        public static readonly DependencyProperty SpecularDistanceProperty = DependencyProperty.Register("SpecularDistance", typeof(double), typeof(SpecularImage), new UIPropertyMetadata(null));
+        public static readonly DependencyProperty SpecularDistanceProperty = DependencyProperty.Register("SpecularDistance", typeof(double), typeof(SpecularImage), new UIPropertyMetadata(0.0));
 
         /// <summary> 光沢用の距離 </summary>
         public double SpecularDistance
@@ -36,7 +36,7 @@ namespace Selnevel.QuickMenu.Common.Control
         }
 
         /// <summary> [依存プロパティ] 画像の横幅 </summary>
-        public static readonly DependencyProperty ImageWidthProperty = DependencyProperty.Register("ImageWidth", typeof(double), typeof(SpecularImage), new UIPropertyMetadata(null));
+        public static readonly DependencyProperty ImageWidthProperty = DependencyProperty.Register("ImageWidth", typeof(double), typeof(SpecularImage), new UIPropertyMetadata(0.0));
 
         /// <summary> 画像の横幅 </summary>
         public double ImageWidth
@@ -46,7 +46,7 @@ namespace Selnevel.QuickMenu.Common.Control
         }
 
         /// <summary> [依存プロパティ] 画像の縦幅 </summary>
-        public static readonly DependencyProperty ImageHeightProperty = DependencyProperty.Register("ImageHeight", typeof(double), typeof(SpecularImage), new UIPropertyMetadata(null));
+        public static readonly DependencyProperty ImageHeightProperty = DependencyProperty.Register("ImageHeight", typeof(double), typeof(SpecularImage), new UIPropertyMetadata(0.0));
 
         /// <summary> 画像の縦幅 </summary>
         public double ImageHeight
@@ -59,10 +59,6 @@ namespace Selnevel.QuickMenu.Common.Control
 
         #region 生成
 
-        /// <summary>
-        /// The control is only a named Rectangle defined in XAML. Any visual built from these
-        /// properties has to be applied to MainImage after InitializeComponent has run.
-        /// </summary>
         public SpecularImage()
         {
             InitializeComponent();

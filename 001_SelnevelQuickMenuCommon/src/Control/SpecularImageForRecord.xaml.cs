@@ -22,7 +22,7 @@ namespace Selnevel.QuickMenu.Common.Control
         }
 
         /// <summary> [依存プロパティ] 光沢用の距離 </summary>
-        public static readonly DependencyProperty SpecularDistanceProperty = DependencyProperty.Register("SpecularDistance", typeof(double), typeof(SpecularImageForRecord), new UIPropertyMetadata(null));
+        public static readonly DependencyProperty SpecularDistanceProperty = DependencyProperty.Register("SpecularDistance", typeof(double), typeof(SpecularImageForRecord), new UIPropertyMetadata(0.0));
 
         /// <summary> 光沢用の距離 </summary>
         public double SpecularDistance
@@ -32,7 +32,7 @@ namespace Selnevel.QuickMenu.Common.Control
         }
 
         /// <summary> [依存プロパティ] 画像の横幅 </summary>
-        public static readonly DependencyProperty ImageWidthProperty = DependencyProperty.Register("ImageWidth", typeof(double), typeof(SpecularImageForRecord), new UIPropertyMetadata(null));
+        public static readonly DependencyProperty ImageWidthProperty = DependencyProperty.Register("ImageWidth", typeof(double), typeof(SpecularImageForRecord), new UIPropertyMetadata(0.0));
 
         /// <summary> 画像の横幅 </summary>
         public double ImageWidth
@@ -42,7 +42,7 @@ namespace Selnevel.QuickMenu.Common.Control
         }
 
         /// <summary> [依存プロパティ] 画像の縦幅 </summary>
-        public static readonly DependencyProperty ImageHeightProperty = DependencyProperty.Register("ImageHeight", typeof(double), typeof(SpecularImageForRecord), new UIPropertyMetadata(null));
+        public static readonly DependencyProperty ImageHeightProperty = DependencyProperty.Register("ImageHeight", typeof(double), typeof(SpecularImageForRecord), new UIPropertyMetadata(0.0));
 
         /// <summary> 画像の縦幅 </summary>
         public double ImageHeight

@@ -12,29 +12,24 @@ namespace Selnevel.QuickMenu.Common.Control
     /// </summary>
     public partial class ThreeDRotateImage : UserControl
     {
-        /// <summary>
-        /// The value-type properties below (ImageWidth, ImageHeight, CameraZCoordinates,
-        /// ModelRotate) register a default of null. The Double getters unbox that default, so
-        /// reading one before it has been set throws.
-        /// </summary>
         public static readonly DependencyProperty BaseImageProperty =
             DependencyProperty.Register("BaseImage", typeof(Brush), typeof(ThreeDRotateImage), new UIPropertyMetadata(null));
 
         public static readonly DependencyProperty ImageWidthProperty =
-            DependencyProperty.Register("ImageWidth", typeof(Double), typeof(ThreeDRotateImage), new UIPropertyMetadata(null));
+            DependencyProperty.Register("ImageWidth", typeof(Double), typeof(ThreeDRotateImage), new UIPropertyMetadata(0.0));
 
         public static readonly DependencyProperty ImageHeightProperty =
-            DependencyProperty.Register("ImageHeight", typeof(Double), typeof(ThreeDRotateImage), new UIPropertyMetadata(null));
+            DependencyProperty.Register("ImageHeight", typeof(Double), typeof(ThreeDRotateImage), new UIPropertyMetadata(0.0));
 
         /// <summary>
         /// Registered as CameraZCoordinates but exposed through the CameraZOffset wrapper, so
         /// bindings and XAML must use the registered name.
         /// </summary>
         public static readonly DependencyProperty CameraZCoordinatesProperty =
-            DependencyProperty.Register("CameraZCoordinates", typeof(Double), typeof(ThreeDRotateImage), new UIPropertyMetadata(null));
+            DependencyProperty.Register("CameraZCoordinates", typeof(Double), typeof(ThreeDRotateImage), new UIPropertyMetadata(0.0));
 
         public static readonly DependencyProperty ModelRotateProperty =
-            DependencyProperty.Register("ModelRotate", typeof(Double), typeof(ThreeDRotateImage), new UIPropertyMetadata(null));
+            DependencyProperty.Register("ModelRotate", typeof(Double), typeof(ThreeDRotateImage), new UIPropertyMetadata(0.0));
 
         public ThreeDRotateImage()
         {

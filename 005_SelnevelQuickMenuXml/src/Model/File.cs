@@ -12,6 +12,14 @@ namespace Selnevel.QuickMenu.Xml.Model
 			LoadXml(filePath);
 		}
 
+		/// <summary>
+		/// Whether the file is a device file (the category file lies in the same folder).
+		/// </summary>
+		internal bool IsDeviceFile
+		{
+			get { return _Xml.SelectSingleNode(RootNode) != null; }
+		}
+
 		internal Information GetInformation(DeviceType deviceType = DeviceType.None)
 		{
 			XmlElement infoElement = _Xml.SelectSingleNode(RootNode) as XmlElement;

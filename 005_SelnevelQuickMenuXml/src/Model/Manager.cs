@@ -105,6 +105,10 @@ namespace Selnevel.QuickMenu.Xml.Model
 				}
 
 				var file = Cache[path];
+				if(!file.IsDeviceFile)
+				{
+					continue;
+				}
 
 				var pair = new KeyValuePair<DeviceType,String>(deviceType, driverName);
 				Information info=file.GetInformation(deviceType);
@@ -147,6 +151,10 @@ namespace Selnevel.QuickMenu.Xml.Model
 				}
 
 				var file = Cache[path];
+				if(!file.IsDeviceFile)
+				{
+					continue;
+				}
                 var info = file.GetInformation(DeviceType.None);
 
 				// The device ID comparison ignores case, so "ab" and "AB" pick the same file.
