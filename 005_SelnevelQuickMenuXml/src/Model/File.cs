@@ -13,7 +13,7 @@ namespace Selnevel.QuickMenu.Xml.Model
 		}
 
 		/// <summary>
-		/// Whether the file is a device file (the category file lies in the same folder).
+		/// デバイス情報のファイルかどうかを取得する。（同じフォルダにカテゴリのファイルがある）
 		/// </summary>
 		internal bool IsDeviceFile
 		{
