@@ -1728,12 +1728,13 @@ internal unsafe partial class Module1
             return 1;
         }
         var _bRet = CreateMutexW(psaSecurityAttributes, bInitialOwner, pkszObjectName);
+        var _dwCreateError = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
         *(int*)(((nint)(h)) + 4) = (int)_bRet;
         if (_bRet == null)
         {
             return 0;
         }
-        if (bInitialOwner == 1)
+        if (bInitialOwner == 1 && _dwCreateError != 183)
         {
             *(int*)(((nint)(h)) + 8) = 1;
         }
