@@ -23,6 +23,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper
                     // Managed resources are released only on explicit Dispose, never from the
                     // finalizer.
                     DisposeManagedResources();
+                    DisposeUnmanagedResources();
                  }
                  finally
                  {
@@ -33,7 +34,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper
              {
                  try
                  {
-                    // Native resources are released only on the finalizer path.
+                    // Native resources are released on the finalizer path as well as on explicit Dispose.
                     DisposeUnmanagedResources();
                  }
                  finally
