@@ -66,7 +66,7 @@ namespace Selnevel.QuickMenu.Tests
                 + "<view id=\"0\"><func_set><func app=\"APP1\" id=\"F1\"><low_ver>1.2.0</low_ver><cover_area_set><cover_area unit=\"JP\"/></cover_area_set></func></func_set></view>"
                 + "<view id=\"1\"><func_set><func app=\"APP1\" id=\"F1\"><low_ver>1.0</low_ver></func><func app=\"APP1\" id=\"F2\"><low_ver>1.0</low_ver></func></func_set></view>"
                 + "</view_set></device_func></device_func_set></qm_device_inf>");
-            WriteInstalled(@"AppInfo/Xml/APP1.xml", "<app_inf><revision>1.2.3</revision><name>Photo App</name><app_os>W10</app_os><func_set>"
+            WriteInstalled(@"AppInfo/Xml/APP1.xml", "<app_inf><!-- Photo App --><revision>1.2.3</revision><name>Photo App</name><app_os>W10</app_os><func_set>"
                 + string.Format(Function, "F1", "Print") + string.Format(Function, "F2", "Scan") + "</func_set>"
                 + "<exec_inf use=\"1\"><exec>app.exe</exec><ref_set><ref id=\"1\"><location>SOFTWARE\\Selnevel\\QMTest</location>"
                 + "<entry_set><entry id=\"1\">AppPath</entry></entry_set></ref></ref_set></exec_inf></app_inf>");

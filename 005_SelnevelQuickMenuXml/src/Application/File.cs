@@ -78,6 +78,7 @@ namespace Selnevel.QuickMenu.Xml.Application
 		private Info GetOptionalNodes(Info application, XmlElement element)
 		{
 			foreach (XmlNode node in element.ChildNodes) {
+				if (node.NodeType != XmlNodeType.Element) continue;
 				// This selects the first child with this name, so a repeated node name is handled
 				// several times against the same element.
 				XmlElement TargetElement = (XmlElement)element.SelectSingleNode(node.Name);
