@@ -134,9 +134,13 @@ namespace Selnevel.QuickMenu.Xml
             // マージカテゴリで保持している情報をキャッシュとして捉えてClearする。
             foreach (Direction dir in Enum.GetValues(typeof(Direction)))
             {
-                // This indexer throws if DefaultShortcuts is null, or if a Direction had no entry
+                // Skipped when DefaultShortcuts is null, or when a Direction had no entry
                 // because that category failed to merge.
-                this.DefaultShortcuts[dir].Clear();
+                List<MergedFunction> functions;
+                if (this.DefaultShortcuts != null && this.DefaultShortcuts.TryGetValue(dir, out functions))
+                {
+                    functions.Clear();
+                }
             }
             this.Clear();
         }
