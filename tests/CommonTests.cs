@@ -112,10 +112,13 @@ namespace Selnevel.QuickMenu.Tests
         {
             string image = Path.Combine(_Folder, "a.jpg");
             File.WriteAllBytes(image, new byte[] { 0xFF, 0xD8 });
+            string unordered = Path.Combine(_Folder, "b.jpg");
+            File.WriteAllBytes(unordered, new byte[] { 0xFF, 0xD8 });
             File.WriteAllText(Path.Combine(_Folder, "images.xml"),
                 "<imageList><formRevision>1</formRevision><createTime>2026-01-01</createTime>"
                 + "<info displayOrder=\"2\" type=\"image\"><originalPath>" + image + "</originalPath><launchMainAppInfo>-i</launchMainAppInfo></info>"
                 + "<info displayOrder=\"1\" type=\"image\"><originalPath>" + image + ".missing</originalPath><launchMainAppInfo>-i</launchMainAppInfo></info>"
+                + "<info type=\"image\"><originalPath>" + unordered + "</originalPath><launchMainAppInfo>-i</launchMainAppInfo></info>"
                 + "</imageList>");
             File.WriteAllText(Path.Combine(_Folder, "wklist00001.xml"), WorkList(image, "2025-05-01"));
             File.WriteAllText(Path.Combine(_Folder, "wklist00002.xml"), WorkList(image, "2026-03-01"));
@@ -134,7 +137,8 @@ namespace Selnevel.QuickMenu.Tests
             }
 
             var samples = MyImageGarden.GetSortedSampleImageListInformations();
-            Assert.Equal(image, samples.Single().OriginalPath);
+            // An entry without displayOrder keeps the default order and sorts first.
+            Assert.Equal(new[] { unordered, image }, samples.Select(i => i.OriginalPath).ToArray());
             Assert.Empty(MyImageGarden.GetSortedImageListInformations());
 
             MyImageGarden.ReloadWorkLists();

@@ -16,7 +16,11 @@ namespace Selnevel.QuickMenu.Xml.Showcase
 			info.IsSample = isSample;
 
 			// displayOrder属性の読み込み
-			info.DisplayOrder = int.Parse(parent.GetAttribute("displayOrder"));
+			string displayOrder = parent.GetAttribute("displayOrder");
+			if (!string.IsNullOrEmpty(displayOrder))
+			{
+				info.DisplayOrder = int.Parse(displayOrder);
+			}
 
 			// scenarioPriority属性の読み込み
 			string priority = parent.GetAttribute("scenarioPriority");
