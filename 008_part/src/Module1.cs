@@ -2054,7 +2054,7 @@ internal partial class Module1
         {
             PostMessageW((HWND__*)*(int*)((nint)p + 32), 32876u, 0u, 0);
         }
-        return WindowDestroy((CWnd*)(p));
+        return 0;
     }
 
     internal static unsafe int UpdateLauncherWndOnFinish(CUpdateLauncherWnd* p)
@@ -2626,7 +2626,7 @@ internal partial class Module1
                             System.IntPtr newBlock = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(oldBlock, newSize);
                             end = (delegate*<void>*)((nint)newBlock.ToPointer() - (nint)begin + (nint)end);
                             begin = (delegate*<void>*)newBlock.ToPointer();
-                            *__pexit_list_size = *__pexit_list_size + 4u;
+                            *__pexit_list_size = *__pexit_list_size + 2u;
                         }
                     }
                     *end = func;
