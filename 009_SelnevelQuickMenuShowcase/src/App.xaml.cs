@@ -347,9 +347,6 @@ namespace Selnevel.QuickMenu.Showcase
                     //チャンネルをRemoting Channel Serivcesに登録
                     System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(_ServerChannel, true);
 
-                    //リモート操作を許可するクラスの型およびそのインスタンスのアクセスモードを指定
-                    System.Runtime.Remoting.RemotingConfiguration.RegisterWellKnownServiceType(typeof(Messenger), "ShowcaseMessage", System.Runtime.Remoting.WellKnownObjectMode.Singleton);
-
                     // 上記チャンネルとの入口を作る(SendEvent処理と紐付ける)
                     _CommandLineMessenger = new Messenger();
                     // The handler is attached before Marshal publishes the object, so no message
