@@ -105,8 +105,7 @@ namespace Selnevel.QuickMenu.Showcase.Cache
             if (this.IsCacheCreating)
                 _LoadNextTimer.Start();
 
-            // Both lists counting the same is the test used for "all done", the same test Resume
-            // uses to decide there is nothing left.
+            // Both lists counting the same is the test used here for "all done".
             if (_FileInformationQueue.Count == _SavedCacheFileInformations.Count)
                 GC.Collect();
         }
@@ -256,9 +255,9 @@ namespace Selnevel.QuickMenu.Showcase.Cache
 
             if (!this.IsCacheCreating)
             {
-                // Resuming is skipped when the queue and saved counts are equal, since that is
-                // taken to mean there is no work left.
-                if (_FileInformationQueue.Count != _SavedCacheFileInformations.Count)
+                // Resuming is skipped when the queue is empty, since that means there is no work
+                // left.
+                if (0 < _FileInformationQueue.Count)
                 {
                     this.IsCacheCreating = true;
                     _LoadNextTimer.Start();
@@ -335,6 +334,7 @@ namespace Selnevel.QuickMenu.Showcase.Cache
                 int croppedHeight = (int)Math.Floor((double)(newH));
                 int croppedWidth = (int)Math.Floor((double)(newW));
 
+                using (bmp)
                 using (var croppedBmp = new System.Drawing.Bitmap(croppedWidth, croppedHeight))
                 using (var g = System.Drawing.Graphics.FromImage(croppedBmp))
                 {
