@@ -145,7 +145,7 @@ namespace Selnevel.QuickMenu.Showcase {
                     continue;
                 }
                 orders.Add(fileInformation.Order);
-                if(IsExists(fileInformation.Order)) { // キャッシュが存在していたら
+                if(File.Exists(CacheImageLoadManager.CreateCacheFilePath(fileInformation))) { // キャッシュが存在していたら
                     // An entry whose cache file already exists goes to the saved list as is and is
                     // not cloned. Only queued entries are copies.
                     MoveFileInformationToSavedList(fileInformation);
@@ -218,11 +218,12 @@ namespace Selnevel.QuickMenu.Showcase {
         /// <param name="orders"></param>
         private void ClearCacheDirectry(List<int> orders) {
             var files = Directory.GetFiles(CacheImageLoadManager.CacheDirectryPath);
-            var cacheFileRegex = new System.Text.RegularExpressions.Regex(@"^[0-9]+.jpg"); // 自分で書いたけどイケテナイ正規表現
+            var cacheFileRegex = new System.Text.RegularExpressions.Regex(@"^([0-9]+_)?[0-9]+.jpg"); // 自分で書いたけどイケテナイ正規表現
             foreach(var file in files) {
                 var fileName = Path.GetFileName(file);
                 if(cacheFileRegex.IsMatch(fileName)) {
-                    var order = int.Parse(Path.GetFileNameWithoutExtension(file));
+                    var baseName = Path.GetFileNameWithoutExtension(file);
+                    var order = int.Parse(baseName.Substring(baseName.LastIndexOf('_') + 1));
                     if(orders.Contains(order)) {
                         continue;
                     }
@@ -277,8 +278,11 @@ namespace Selnevel.QuickMenu.Showcase {
                 Graphics graphics = Graphics.FromImage(image);
                 graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 graphics.DrawImage(target, 0, 0, destWidth, destHeight);
+                graphics.Dispose();
+                target.Dispose();
 
                 image.Save(tmpPath);
+                image.Dispose();
                 File.Move(tmpPath, filePath);
             } catch { // 失敗したらごめんね
             }
