@@ -274,12 +274,13 @@ namespace Selnevel.QuickMenu.Showcase
         /// </summary>
         private void EndReadCallback(IAsyncResult asyncResult)
         {
-            if (this._Disposed)
+            object exclusive_ = this._Exclusive;
+            if (this._Disposed || exclusive_ == null)
             {
                 return;
             }
 
-            lock (_Exclusive)
+            lock (exclusive_)
             {
                 StreamData data = asyncResult.AsyncState as StreamData;
                 if (!this._LoadingQueue.ContainsKey(data))
