@@ -166,7 +166,8 @@ namespace Selnevel.QuickMenu.Showcase
 
             this.FormInformation = new Selnevel.QuickMenu.Xml.Showcase.Header(information.FormInformation);
 
-            // IsDeleted is not copied, so a clone always starts undeleted.
+            // IsDeleted is copied, so a clone of a deleted work stays deleted.
+            this.IsDeleted = information.IsDeleted;
             this.ScenarioPriority = information.ScenarioPriority;
 
             foreach (var personName in information.PersonNames)
