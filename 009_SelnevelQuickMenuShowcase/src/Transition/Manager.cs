@@ -724,9 +724,10 @@ namespace Selnevel.QuickMenu.Showcase.Transition {
                 _TransitionBeginTimer.Stop();
                 _EffectInCompletedTimer.Stop();
 
-                // The interval set above is total minus effect-in, so this can come out negative
-                // when the fade-in is longer than half the total.
-                _TransitionBeginTimer.Interval -= TimeSpan.FromSeconds(DurationManager.EffectInDuration);
+                // The interval set above is total minus effect-in, so the difference can come out
+                // negative when the fade-in is longer than half the total, and is then held at zero.
+                TimeSpan remaining = _TransitionBeginTimer.Interval - TimeSpan.FromSeconds(DurationManager.EffectInDuration);
+                _TransitionBeginTimer.Interval = remaining > TimeSpan.Zero ? remaining : TimeSpan.Zero;
 
                 _TransitionBeginTimer.Start();
 
