@@ -113,7 +113,7 @@ namespace Selnevel.QuickMenu.Showcase.View.Control
             // The parent must be a StackPanel. Lists in its first half get Bottom locations and
             // the rest get Top.
             StackPanel location = (VisualParent as StackPanel);
-            for (int i = 0; i < _VisibleIconMax; i++)
+            for (int i = IconStorageArea.Children.Count; i < _VisibleIconMax; i++)
             {
                 ProposalItem proposalItem = null;
                 // Example with 5 lists: 5 / 2 = 2, so lists 0 and 1 use Bottom and lists 2 to 4
