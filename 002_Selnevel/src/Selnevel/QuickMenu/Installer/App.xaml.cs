@@ -169,7 +169,6 @@ namespace Selnevel.QuickMenu.Installer
                     _ServerChannel = new IpcServerChannel(properties, provider, CreateChannelSecurityDescriptor());
                     ChannelServices.RegisterChannel(_ServerChannel, true);
 
-                    RemotingConfiguration.RegisterWellKnownServiceType(typeof(Messenger), Messenger.IpcUri, WellKnownObjectMode.Singleton);
                     _CommandLineMessenger = new Messenger();
                     _CommandLineMessenger.Received += new Messenger.ReceivedEventHandler(ReceivedCommandLineInformation);
                     RemotingServices.Marshal(_CommandLineMessenger, Messenger.IpcUri, typeof(Messenger));
