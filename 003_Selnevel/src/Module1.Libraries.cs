@@ -26,7 +26,7 @@ internal unsafe partial class Module1
     internal static int bMainIsInProgress;
 
     // Cancels the main library's download, when that library is loaded.
-    internal static void apq(CTimWrapper* h, void* p1)
+    internal static void CancelMainDownload(CTimWrapper* h, void* p1)
     {
         var _Cancel = *(int*)(((nint)(h)) + 72);
         if (_Cancel != 0)

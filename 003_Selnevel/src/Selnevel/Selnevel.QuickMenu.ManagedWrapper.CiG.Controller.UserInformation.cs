@@ -78,7 +78,7 @@ namespace Selnevel
 						}
 					}
 
-					private unsafe void bsv()
+					private unsafe void CloseClApi()
 					{
 						if (m_pCCLApi != null)
 						{

@@ -103,7 +103,7 @@ namespace Selnevel
 					[HandleProcessCorruptedStateExceptions]
 					protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing )
 					{
-						bsv();
+						CloseClApi();
 					}
 
 					public void Dispose()

@@ -24,7 +24,7 @@ namespace Selnevel
 
 				public unsafe void Cancel()
 				{
-					Module1.apq(m_twTimWrapper, null);
+					Module1.CancelMainDownload(m_twTimWrapper, null);
 				}
 
 				[return: MarshalAs(UnmanagedType.U1)]
@@ -51,7 +51,7 @@ namespace Selnevel
 				[HandleProcessCorruptedStateExceptions]
 				protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing )
 				{
-					bud();
+					ReleaseLibraries();
 				}
 
 				public void Dispose()

@@ -27,7 +27,7 @@ namespace Selnevel
 					m_strPrinterName = string.Empty;
 				}
 
-				private void bue()
+				private void Release()
 				{
 					Uninitialize();
 				}

@@ -133,7 +133,7 @@ namespace Selnevel
 				{
 					if (disposing)
 					{
-						bue();
+						Release();
 					}
 				}
 

@@ -132,7 +132,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Downloader
         }
 
         //! 読み込んだライブラリと CTimWrapper を解放する
-        private unsafe void bud()
+        private unsafe void ReleaseLibraries()
         {
             if (m_twTimWrapper != null)
             {
