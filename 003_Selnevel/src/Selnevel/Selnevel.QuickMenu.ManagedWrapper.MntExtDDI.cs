@@ -2,21 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows;
 
-namespace msclr
-{
-	namespace interop
-	{
-		internal class context_node_base
-		{
-			public context_node_base()
-			{
-			}
-
-			public static bool _Needs_Context = true;
-		}
-	}
-}
-
 namespace Selnevel
 {
 	namespace QuickMenu
