@@ -6,7 +6,7 @@ internal unsafe partial struct CSurveyLog
     {
         fixed (CSurveyLog* self = &this)
         {
-            Module1.SurveyLogAddData(self, Category, 0u, Item, 1, 0);
+            NativeMethods.SurveyLogAddData(self, Category, 0u, Item, 1, 0);
         }
     }
 
@@ -15,7 +15,7 @@ internal unsafe partial struct CSurveyLog
     {
         fixed (CSurveyLog* self = &this)
         {
-            Module1.SurveyLogAddData(self, Category, 0u, Item, Value, 1);
+            NativeMethods.SurveyLogAddData(self, Category, 0u, Item, Value, 1);
         }
     }
 
@@ -24,7 +24,7 @@ internal unsafe partial struct CSurveyLog
     {
         fixed (CSurveyLog* self = &this)
         {
-            Module1.SurveyLogAddData(self, Category, SubNode, Item, 1, 0);
+            NativeMethods.SurveyLogAddData(self, Category, SubNode, Item, 1, 0);
         }
     }
 
@@ -33,12 +33,12 @@ internal unsafe partial struct CSurveyLog
     {
         fixed (CSurveyLog* self = &this)
         {
-            Module1.SurveyLogCommit(self);
+            NativeMethods.SurveyLogCommit(self);
         }
     }
 }
 
-internal unsafe partial class Module1
+internal unsafe partial class NativeMethods
 {
     [System.Runtime.InteropServices.DllImport(SurveyLogLibrary, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     internal static extern CSurveyLog* SurveyLogOpen(int bCreate);

@@ -26,7 +26,7 @@ namespace Selnevel
 						uint isSaved = 0u;
 						try
 						{
-							if (ConvertUInt32ToErrorCode(Module1.ClApiQueryInfo(&userName, &userNameLength, &password, &passwordLength, &isSaved, null)) != Error.Success)
+							if (ConvertUInt32ToErrorCode(NativeMethods.ClApiQueryInfo(&userName, &userNameLength, &password, &passwordLength, &isSaved, null)) != Error.Success)
 							{
 								return false;
 							}
@@ -54,7 +54,7 @@ namespace Selnevel
 					{
 						fixed (char* userName = information.UserName, password = information.Password)
 						{
-							return ConvertUInt32ToErrorCode(Module1.ClApiCompare(userName, password, information.IsSaveInformation ? 1u : 0u, null)) == Error.Success;
+							return ConvertUInt32ToErrorCode(NativeMethods.ClApiCompare(userName, password, information.IsSaveInformation ? 1u : 0u, null)) == Error.Success;
 						}
 					}
 
@@ -66,7 +66,7 @@ namespace Selnevel
 					{
 						if (m_pCCLApi == null)
 						{
-							m_pCCLApi = Module1.ClApiCopy(null);
+							m_pCCLApi = NativeMethods.ClApiCopy(null);
 							if (m_pCCLApi == null)
 							{
 								return false;
@@ -74,7 +74,7 @@ namespace Selnevel
 						}
 						fixed (char* client = ClientInformation, url = StartUrl)
 						{
-							return ConvertUInt32ToErrorCode(Module1.ClApiOpenWithOptions(m_pCCLApi, client, url, 0u, ShowLoginPage, null)) == Error.Success;
+							return ConvertUInt32ToErrorCode(NativeMethods.ClApiOpenWithOptions(m_pCCLApi, client, url, 0u, ShowLoginPage, null)) == Error.Success;
 						}
 					}
 
@@ -82,7 +82,7 @@ namespace Selnevel
 					{
 						if (m_pCCLApi != null)
 						{
-							Module1.ClApiClose(m_pCCLApi);
+							NativeMethods.ClApiClose(m_pCCLApi);
 							m_pCCLApi = null;
 						}
 					}

@@ -68,7 +68,7 @@ namespace Selnevel
 					[return: MarshalAs(UnmanagedType.U1)]
 					public static unsafe bool QueryUserRegistered()
 					{
-						bool registered = 1u == Module1.ClApiClose(null);
+						bool registered = 1u == NativeMethods.ClApiClose(null);
 						return registered;
 					}
 
@@ -91,13 +91,13 @@ namespace Selnevel
 					[return: MarshalAs(UnmanagedType.U1)]
 					public unsafe bool OpenTandcPage()
 					{
-						return Module1.GetClApiState(m_pCCLApi, null) == 1u;
+						return NativeMethods.GetClApiState(m_pCCLApi, null) == 1u;
 					}
 
 					[return: MarshalAs(UnmanagedType.U1)]
 					public unsafe bool OpenMaintenancePage()
 					{
-						return Module1.GetClApiStatus(m_pCCLApi, null) == 1u;
+						return NativeMethods.GetClApiStatus(m_pCCLApi, null) == 1u;
 					}
 
 					[HandleProcessCorruptedStateExceptions]

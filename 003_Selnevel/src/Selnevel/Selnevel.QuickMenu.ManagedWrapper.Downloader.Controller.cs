@@ -24,7 +24,7 @@ namespace Selnevel
 
 				public unsafe void Cancel()
 				{
-					Module1.CancelMainDownload(m_twTimWrapper, null);
+					NativeMethods.CancelMainDownload(m_twTimWrapper, null);
 				}
 
 				[return: MarshalAs(UnmanagedType.U1)]

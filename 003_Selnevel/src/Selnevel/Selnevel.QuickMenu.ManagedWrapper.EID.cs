@@ -100,7 +100,7 @@ namespace Selnevel
 					HINSTANCE__* sdk = m_hSDK;
 					if (sdk != null)
 					{
-						Module1.FreeLibrary(sdk);
+						NativeMethods.FreeLibrary(sdk);
 						m_hSDK = null;
 					}
 					m_pfnCIJSM_Open = null;
@@ -110,7 +110,7 @@ namespace Selnevel
 					char* modulePath = m_pszSDKModulePath;
 					if (modulePath != null)
 					{
-						Module1.free(modulePath);
+						NativeMethods.free(modulePath);
 						m_pszSDKModulePath = null;
 					}
 					m_strPrinterName = string.Empty;

@@ -16,7 +16,7 @@ namespace Selnevel
 					m_pHtmlHelp = null;
 					if (m_hHelpLib != null)
 					{
-						Module1.FreeLibrary(m_hHelpLib);
+						NativeMethods.FreeLibrary(m_hHelpLib);
 						m_hHelpLib = null;
 					}
 				}

@@ -143,7 +143,7 @@ namespace Selnevel
 				HINSTANCE__* library = m_hmodLcLib;
 				if (library != null)
 				{
-					Module1.FreeLibrary(library);
+					NativeMethods.FreeLibrary(library);
 					m_hmodLcLib = null;
 				}
 				m_pfnLCOpenPrinter = null;

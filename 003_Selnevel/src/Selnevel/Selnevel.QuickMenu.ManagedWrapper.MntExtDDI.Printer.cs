@@ -19,7 +19,7 @@ namespace Selnevel
 					void* handle = null;
 					fixed (char* name = PrinterName)
 					{
-						if (Module1.OpenPrinterW(name, &handle, null) == 0)
+						if (NativeMethods.OpenPrinterW(name, &handle, null) == 0)
 						{
 							return Error.PrinterNotFound;
 						}
@@ -29,13 +29,13 @@ namespace Selnevel
 
 					// PRINTER_INFO_2 names the port as its fourth field.
 					uint needed = 0u;
-					Module1.GetPrinterW(handle, 2u, null, 0u, &needed);
+					NativeMethods.GetPrinterW(handle, 2u, null, 0u, &needed);
 					if (needed != 0u)
 					{
 						byte[] buffer = new byte[needed];
 						fixed (byte* info = buffer)
 						{
-							if (Module1.GetPrinterW(handle, 2u, info, needed, &needed) != 0)
+							if (NativeMethods.GetPrinterW(handle, 2u, info, needed, &needed) != 0)
 							{
 								m_strPortName = new string(((char**)info)[3]);
 							}
@@ -54,11 +54,11 @@ namespace Selnevel
 					try
 					{
 						uint escape = fundID;
-						return Module1.ExtEscape(hdc, QUERYESCSUPPORT, sizeof(uint), (sbyte*)&escape, 0, null) > 0 ? Error.Success : Error.Notsupported;
+						return NativeMethods.ExtEscape(hdc, QUERYESCSUPPORT, sizeof(uint), (sbyte*)&escape, 0, null) > 0 ? Error.Success : Error.Notsupported;
 					}
 					finally
 					{
-						Module1.DeleteDC(hdc);
+						NativeMethods.DeleteDC(hdc);
 					}
 				}
 
@@ -72,7 +72,7 @@ namespace Selnevel
 					try
 					{
 						uint status = 0u;
-						if (Module1.ExtEscape(hdc, (int)fundID, 0, null, sizeof(uint), (sbyte*)&status) <= 0)
+						if (NativeMethods.ExtEscape(hdc, (int)fundID, 0, null, sizeof(uint), (sbyte*)&status) <= 0)
 						{
 							return Error.HBJMNTError;
 						}
@@ -81,7 +81,7 @@ namespace Selnevel
 					}
 					finally
 					{
-						Module1.DeleteDC(hdc);
+						NativeMethods.DeleteDC(hdc);
 					}
 				}
 
@@ -89,7 +89,7 @@ namespace Selnevel
 				{
 					fixed (char* name = m_strPrinterName)
 					{
-						return Module1.CreateDCW(null, name, null, null);
+						return NativeMethods.CreateDCW(null, name, null, null);
 					}
 				}
 			}

@@ -29,7 +29,7 @@ namespace Selnevel
 
 				private unsafe void ReleasePrinter()
 				{
-					Module1.ClosePrinter(m_hPrinter);
+					NativeMethods.ClosePrinter(m_hPrinter);
 					m_hPrinter = null;
 				}
 
@@ -57,7 +57,7 @@ namespace Selnevel
 					if (result == Error.Success)
 					{
 						result = IsSupported(fundID);
-						Module1.ClosePrinter(m_hPrinter);
+						NativeMethods.ClosePrinter(m_hPrinter);
 						m_hPrinter = null;
 					}
 					return result;
@@ -74,14 +74,14 @@ namespace Selnevel
 							result = Execute(fundID);
 						}
 					}
-					Module1.ClosePrinter(m_hPrinter);
+					NativeMethods.ClosePrinter(m_hPrinter);
 					m_hPrinter = null;
 					return result;
 				}
 
 				protected unsafe void ClosePrinter()
 				{
-					Module1.ClosePrinter(m_hPrinter);
+					NativeMethods.ClosePrinter(m_hPrinter);
 					m_hPrinter = null;
 				}
 

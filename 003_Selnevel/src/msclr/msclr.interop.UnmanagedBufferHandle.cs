@@ -17,7 +17,7 @@ namespace msclr
 
 			private unsafe void FreeBuffer()
 			{
-				Module1.FreeBlock(_ptr);
+				NativeMethods.FreeBlock(_ptr);
 			}
 
 			[HandleProcessCorruptedStateExceptions]

@@ -27,7 +27,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper
         {
             if (m_wsdController != null)
             {
-                Module1.delete(m_wsdController);
+                NativeMethods.delete(m_wsdController);
                 m_wsdController = null;
             }
         }

@@ -16,7 +16,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Downloader
 
         public unsafe Controller()
         {
-            m_twTimWrapper = Module1.ZeroTimWrapper((CTimWrapper*)Marshal.AllocHGlobal(TimWrapperSize).ToPointer());
+            m_twTimWrapper = NativeMethods.ZeroTimWrapper((CTimWrapper*)Marshal.AllocHGlobal(TimWrapperSize).ToPointer());
         }
 
         //! アプリケーション管理情報ファイルを取得し、ダウンロード情報を読み込む
@@ -26,7 +26,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Downloader
             if (LoadFunction(0, "PreparationDLL.dll", PrepGetFileSlot, "PrepGetFile"))
             {
                 var getFile = (delegate* unmanaged[Stdcall]<char*, char*, char*, char*, int>)(nint)(*(int*)(((nint)m_twTimWrapper) + PrepGetFileSlot));
-                Module1.bPrepIsInProgress = 1;
+                NativeMethods.bPrepIsInProgress = 1;
                 try
                 {
                     fixed (char* url = information.Url, path = information.SaveFilePath,
@@ -38,7 +38,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Downloader
                 }
                 finally
                 {
-                    Module1.bPrepIsInProgress = 0;
+                    NativeMethods.bPrepIsInProgress = 0;
                 }
 
                 if (Succeeded(error))
@@ -62,7 +62,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Downloader
             var download = (delegate* unmanaged[Stdcall]<char*, char*, HWND__*, char*, char*, int>)(nint)(*(int*)(((nint)m_twTimWrapper) + MainDownloadSlot));
             HWND__* notify = order.Notify == null ? null : GetWindowHandle(order.Notify);
             Credentials credentials = order.ProxyCredentials;
-            Module1.bMainIsInProgress = 1;
+            NativeMethods.bMainIsInProgress = 1;
             try
             {
                 fixed (char* url = order.TargetUrl, path = order.SaveFilePath,
@@ -74,7 +74,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Downloader
             }
             finally
             {
-                Module1.bMainIsInProgress = 0;
+                NativeMethods.bMainIsInProgress = 0;
             }
         }
 
@@ -87,7 +87,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Downloader
                 string path = Path.Combine(Path.GetDirectoryName(typeof(Controller).Assembly.Location), libraryName);
                 fixed (char* pathPtr = path)
                 {
-                    *(int*)(wrapper + moduleSlot) = (int)(nint)Module1.LoadLibraryW(pathPtr);
+                    *(int*)(wrapper + moduleSlot) = (int)(nint)NativeMethods.LoadLibraryW(pathPtr);
                 }
             }
             var module = (HINSTANCE__*)(nint)(*(int*)(wrapper + moduleSlot));
@@ -100,7 +100,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Downloader
             {
                 fixed (byte* name = System.Text.Encoding.ASCII.GetBytes(functionName + "\0"))
                 {
-                    *(int*)(wrapper + functionSlot) = (int)(nint)Module1.GetProcAddress(module, (sbyte*)name);
+                    *(int*)(wrapper + functionSlot) = (int)(nint)NativeMethods.GetProcAddress(module, (sbyte*)name);
                 }
             }
             return *(int*)(wrapper + functionSlot) != 0;
@@ -136,7 +136,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Downloader
         {
             if (m_twTimWrapper != null)
             {
-                Module1.ReleaseTimWrapper(m_twTimWrapper);
+                NativeMethods.ReleaseTimWrapper(m_twTimWrapper);
                 Marshal.FreeHGlobal((IntPtr)m_twTimWrapper);
                 m_twTimWrapper = null;
             }

@@ -10,7 +10,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Survey
 		{
 			if (null == m_pSurveyLog)
 			{
-				m_pSurveyLog = Module1.SurveyLogOpen(Create ? 1 : 0);
+				m_pSurveyLog = NativeMethods.SurveyLogOpen(Create ? 1 : 0);
 			}
 		}
 
@@ -21,7 +21,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Survey
 		{
 			if (null != m_pSurveyLog)
 			{
-				Module1.SurveyLogClose(m_pSurveyLog);
+				NativeMethods.SurveyLogClose(m_pSurveyLog);
 				m_pSurveyLog = null;
 			}
 		}

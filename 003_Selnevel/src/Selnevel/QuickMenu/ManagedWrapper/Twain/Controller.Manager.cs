@@ -31,7 +31,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Twain
 
 			fixed (char* path = "TWAIN_32.DLL")
 			{
-				m_hDSMDLL = Module1.LoadLibraryW(path);
+				m_hDSMDLL = NativeMethods.LoadLibraryW(path);
 			}
 			if (m_hDSMDLL == null)
 			{
@@ -40,7 +40,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Twain
 
 			fixed (byte* name = System.Text.Encoding.ASCII.GetBytes("DSM_Entry\0"))
 			{
-				m_pDSM_Entry = (nint)Module1.GetProcAddress(m_hDSMDLL, (sbyte*)name);
+				m_pDSM_Entry = (nint)NativeMethods.GetProcAddress(m_hDSMDLL, (sbyte*)name);
 			}
 			if (m_pDSM_Entry == 0)
 			{

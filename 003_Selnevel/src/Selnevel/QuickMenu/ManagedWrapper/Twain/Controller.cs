@@ -47,7 +47,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Twain
 
 			if ( m_hDSMDLL != null )
 			{
-				Module1.FreeLibrary( m_hDSMDLL );
+				NativeMethods.FreeLibrary( m_hDSMDLL );
 				m_hDSMDLL = null;
 			}
 
@@ -94,7 +94,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Twain
 
 			if ( m_hDSMDLL != null )
 			{
-				Module1.FreeLibrary( m_hDSMDLL );
+				NativeMethods.FreeLibrary( m_hDSMDLL );
 				m_hDSMDLL = null;
 			}
 
@@ -236,7 +236,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper.Twain
 		{
 			if ( m_hDSMDLL != null )
 			{
-				Module1.FreeLibrary( m_hDSMDLL );
+				NativeMethods.FreeLibrary( m_hDSMDLL );
 				m_hDSMDLL = null;
 			}
 

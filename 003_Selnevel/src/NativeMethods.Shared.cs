@@ -1,6 +1,6 @@
-// Native glue that the decompiled Module1 bodies call and that no file held: the update launcher's
+// Native glue that the decompiled NativeMethods bodies call and that no file held: the update launcher's
 // shared data, the survey store's button clicks and the module path. 32-bit layout, as the rest.
-internal unsafe partial class Module1
+internal unsafe partial class NativeMethods
 {
     // Update launcher shared data: a file mapping and the mutex that guards it.
     private const string SharedDataName = "Selnevel Quick Menu Update Launcher Shared Data";

@@ -1,4 +1,4 @@
-internal unsafe partial class Module1
+internal unsafe partial class NativeMethods
 {
     // Product libraries whose file names are lost: each is loaded under one name here.
 
@@ -12,14 +12,14 @@ internal unsafe partial class Module1
     internal const string SurveyLogLibrary = "CNQMSURV.dll";
 }
 
-internal unsafe partial class Module1
+internal unsafe partial class NativeMethods
 {
     [System.Runtime.InteropServices.DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
     [System.Security.SuppressUnmanagedCodeSecurity()]
     internal static extern void* GetProcAddress(HINSTANCE__* p0, sbyte* p1);
 }
 
-internal unsafe partial class Module1
+internal unsafe partial class NativeMethods
 {
     // Set while a call into the preparation or the main download library runs.
     internal static int bPrepIsInProgress;

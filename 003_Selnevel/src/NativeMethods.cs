@@ -1,6 +1,6 @@
 using System;
 
-internal unsafe partial class Module1
+internal unsafe partial class NativeMethods
 {
     [System.Runtime.InteropServices.DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
     [System.Security.SecurityCritical()]
