@@ -312,27 +312,27 @@ namespace Selnevel.QuickMenu.Showcase.Cache
                 var tempPath = Path.Combine(Path.GetDirectoryName(path), "_" + Path.GetFileName(path));
                 var bmp = new System.Drawing.Bitmap(information.ImageData.StreamSource);
 
-                double div_h = (double)((double)(bmp.Height) / (double)(_ResizeHeight));
-                double div_w = (double)((double)(bmp.Width) / (double)(_ResizeWidth));
+                double div_h = (double)bmp.Height / _ResizeHeight;
+                double div_w = (double)bmp.Width / _ResizeWidth;
                 double newH;
                 double newW;
                 // The larger ratio wins so both sides fit; for example, 3200x1800 gives ratios
                 // 3.75 and 5, and dividing by 5 yields 640x360.
                 if (div_h < div_w)
                 {
-                    newH = (double)((double)(bmp.Height) / div_w);
-                    newW = (double)((double)(bmp.Width) / div_w);
+                    newH = bmp.Height / div_w;
+                    newW = bmp.Width / div_w;
                 }
                 else
                 {
-                    newH = (double)((double)(bmp.Height) / div_h);
-                    newW = (double)((double)(bmp.Width) / div_h);
+                    newH = bmp.Height / div_h;
+                    newW = bmp.Width / div_h;
                 }
 
                 // Flooring keeps the size inside the limits; a very thin image could floor to 0
                 // and throw, and that error is swallowed below.
-                int croppedHeight = (int)Math.Floor((double)(newH));
-                int croppedWidth = (int)Math.Floor((double)(newW));
+                int croppedHeight = (int)Math.Floor(newH);
+                int croppedWidth = (int)Math.Floor(newW);
 
                 using (bmp)
                 using (var croppedBmp = new System.Drawing.Bitmap(croppedWidth, croppedHeight))
