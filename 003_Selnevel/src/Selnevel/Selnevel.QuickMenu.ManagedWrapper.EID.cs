@@ -36,7 +36,7 @@ namespace Selnevel
 				/// <summary>method for which ANY error occurred</summary>
 				SDKError = -2147483647,
 				/// <summary>Success</summary>
-				Success = ((int)(0)),
+				Success = 0,
 			}
 				/// <summary>
 				/// A constructor

@@ -61,7 +61,7 @@ namespace Selnevel
 			/// <summary>method for which ANY error occurred</summary>
 			Other = 537329680,
 			/// <summary>Success</summary>
-			Success = ((int)(0)),
+			Success = 0,
 			}
 			public enum InkType
 			{
