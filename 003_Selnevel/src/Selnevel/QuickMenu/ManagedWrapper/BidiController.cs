@@ -6,9 +6,7 @@ namespace Selnevel.QuickMenu.ManagedWrapper
     {        
         public override REMOTEUI_RESULT GetRuiAddress(ref string ruiAddress)
         {
-            string ipAddress = null;
-
-            ipAddress = string.Empty;
+            string ipAddress = string.Empty;
 
             // Without a target key no search is attempted.
             if (null == TrgKey)
