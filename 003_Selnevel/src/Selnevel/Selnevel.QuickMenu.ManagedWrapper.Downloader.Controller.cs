@@ -30,16 +30,7 @@ namespace Selnevel
 				[return: MarshalAs(UnmanagedType.U1)]
 				public static bool Succeeded( Error error )
 				{
-					bool succeeded;
-					if ((int)error < 0)
-					{
-						succeeded = false;
-					}
-					else
-					{
-						succeeded = true;
-					}
-					return succeeded;
+					return (int)error >= 0;
 				}
 
 				[return: MarshalAs(UnmanagedType.U1)]
