@@ -1248,7 +1248,7 @@ internal unsafe partial class NativeMethods
         {
             return 0;
         }
-        if (SetSecurityDescriptorDacl(sdSecurityDescriptor, 1, null, 0) == 0)
+        if (SetSecurityDescriptorDacl(sdSecurityDescriptor, 0, null, 0) == 0)
         {
             return 0;
         }

@@ -1829,7 +1829,7 @@ internal partial class Module1
         {
             return 0;
         }
-        if (SetSecurityDescriptorDacl((void*)sdSecurityDescriptor, 1, null, 0) == 0)
+        if (SetSecurityDescriptorDacl((void*)sdSecurityDescriptor, 0, null, 0) == 0)
         {
             return 0;
         }
