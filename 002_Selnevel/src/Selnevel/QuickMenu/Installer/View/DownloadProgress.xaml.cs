@@ -284,6 +284,10 @@ namespace Selnevel.QuickMenu.Installer.View
                 return;
             }
 
+            // スレッドが使い終えたコントローラを解放する
+            _Controller.Dispose();
+            _Controller = null;
+
             DialogResult = (!_IsCanceled && !IsErrorOccured);     // キャンセル・エラーでなければOK扱い
 
         } // private void DownloadProgress_ThreadFinished()
@@ -359,7 +363,7 @@ namespace Selnevel.QuickMenu.Installer.View
 
         } // private void Dialog_SourceInitialized()
 
-        private static IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
+        private IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
         {
             switch (msg)
             {
@@ -383,11 +387,11 @@ namespace Selnevel.QuickMenu.Installer.View
         //================================================================
         // コールバック処理
         //================================================================
-        private static event Action ThreadFinished;
-        private static event Action DownloadStart;
+        private event Action ThreadFinished;
+        private event Action DownloadStart;
         private delegate void DownloadEventHandler(UInt64 size);
-        private static event DownloadEventHandler DownloadRunning;
-        private static event Action DownloadComplated;
+        private event DownloadEventHandler DownloadRunning;
+        private event Action DownloadComplated;
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
@@ -396,8 +400,9 @@ namespace Selnevel.QuickMenu.Installer.View
             _HwndSource.RemoveHook(new HwndSourceHook(WndProc));
             if (_Controller != null)
             {
-                _Controller.Dispose();
-                _Controller = null;
+                // ダウンロード中は中止し、スレッド終了の通知で閉じる（解放もそこで行う）
+                CancelDownload();
+                e.Cancel = true;
             }
             base.OnClosing(e);
         }
